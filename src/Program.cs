@@ -1,0 +1,9 @@
+namespace FruitDrop {
+    internal static class Program {
+        [System.MTAThread]
+        private static void Main() {
+            // Blocks until this form closes; then Main returns and the game ends.
+            System.Windows.Forms.Application.Run(new frmMain());
+        }
+    }
+}
