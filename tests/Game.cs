@@ -93,9 +93,12 @@ namespace FruitDrop.Tests
             Call(handler, null, EventArgs.Empty);
         }
 
-        protected void Key(Keys key)
+        protected void Key(params Keys[] keys)
         {
-            Call("OnKeyDown", new KeyEventArgs(key));
+            foreach (Keys key in keys)
+            {
+                Call("OnKeyDown", new KeyEventArgs(key));
+            }
         }
 
         /// <summary>A tap at a point of pbGameBox: the cursor goes there, then the box is clicked.</summary>

@@ -163,19 +163,13 @@ namespace FruitDrop.Tests
             Assert.True(Get<MenuItem>("menuGameModePhone").Checked);
             Assert.False(Get<MenuItem>("menuGameModeTouch").Checked);
             Assert.Equal(Color.Black.ToArgb(), Get<Bitmap>("m_Bitmap").GetPixel(92, 92).ToArgb());
-            foreach (Keys key in new[] { Keys.Up, Keys.Up, Keys.Up, Keys.Left, Keys.Left, Keys.Left, Keys.Right, Keys.Right })
-            {
-                Key(key);
-            }
+            Key(Keys.Up, Keys.Up, Keys.Up, Keys.Left, Keys.Left, Keys.Left, Keys.Right, Keys.Right);
             Assert.Equal(new[] { 2, 0 }, new[] { Get<int>("m_CursorX"), Get<int>("m_CursorY") });
             TapCell(2, 0);
             Assert.Equal(Sample, Board);
             Key(Keys.F23);
             Assert.Equal(Popped, Board);
-            foreach (Keys key in new[] { Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Right, Keys.Right, Keys.Right })
-            {
-                Key(key);
-            }
+            Key(Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Right, Keys.Right, Keys.Right);
             Assert.Equal(new[] { 4, 4 }, new[] { Get<int>("m_CursorX"), Get<int>("m_CursorY") });
 
             Click("menuGameModeTouch_Click");
