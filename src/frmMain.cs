@@ -649,8 +649,10 @@ namespace FruitDrop
 
             Image theImage = pbGameBox.Image;
             using (Graphics g = Graphics.FromImage(theImage))
+            using (Font font = new Font("Verdana", 30, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
             {
-                g.DrawString("Game Over", new Font("Verdana", 30, FontStyle.Bold), new SolidBrush(Color.Black), 3, 90);
+                g.DrawString("Game Over", font, brush, 3, 90);
             }
         }
 
@@ -659,8 +661,10 @@ namespace FruitDrop
 
             Image theImage = pbGameBox.Image;
             using (Graphics g = Graphics.FromImage(theImage))
+            using (Font font = new Font("Verdana", 36, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Goldenrod))
             {
-                g.DrawString("Cleared!", new Font("Verdana", 36, FontStyle.Bold), new SolidBrush(Color.Goldenrod), 15, 85);
+                g.DrawString("Cleared!", font, brush, 15, 85);
             }
         }
 
@@ -669,8 +673,10 @@ namespace FruitDrop
 
             Image theImage = pbGameBox.Image;
             using (Graphics g = Graphics.FromImage(theImage))
+            using (Font font = new Font("Verdana", 30, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
             {
-                g.DrawString("Try Again!", new Font("Verdana", 30, FontStyle.Bold), new SolidBrush(Color.Black), 14, 86);
+                g.DrawString("Try Again!", font, brush, 14, 86);
             }
         }
 

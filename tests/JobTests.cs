@@ -23,6 +23,8 @@ namespace FruitDrop.Tests
             Assert.Equal(((Bitmap)Get<PictureBox>("pbFreePlay").Image).GetPixel(50, 17), board.GetPixel(117, 206));
             Assert.Equal(123, Get<int>("HighScore"));
             Assert.Equal(4, Get<int>("HighScorePuzzles"));
+            // Windows Forms needs the thread that runs the form to be single-threaded.
+            Assert.True(typeof(frmMain).Assembly.EntryPoint.IsDefined(typeof(System.STAThreadAttribute), false));
         }
 
         [Fact]
