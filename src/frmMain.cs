@@ -1598,7 +1598,7 @@ namespace FruitDrop
 
             // Pauses the countdown while the modal box is open and restores the earlier m_Timer,
             // so a paused countdown stays paused.
-            bool CurrGameMode = m_Timer;
+            bool CurrTimer = m_Timer;
             m_Timer = false;
             string szTxt = "\nHow to Play:\n\n ";
             szTxt += "Tap on two or more tiles of the same color with ";
@@ -1608,20 +1608,18 @@ namespace FruitDrop
             szTxt += "\nTry figuring out the combination to ";
             szTxt += "clear out each level.";
             MessageBox.Show(szTxt, "Help");
-            m_Timer = CurrGameMode;
+            m_Timer = CurrTimer;
 
         }
 
         private void menuGameAbout_Click(object sender, System.EventArgs e)
         {
 
-            bool CurrGameMode = m_Timer;
-            m_Timer = false;
-
+            bool CurrTimer = m_Timer;
             m_Timer = false;
             string szTxt = "\nSoLiD SHiFT\nV. 1.0 for Pocket PC\n(c) 2008 Sample Studio";
             MessageBox.Show(szTxt, "About");
-            m_Timer = CurrGameMode;
+            m_Timer = CurrTimer;
         }
 
         private void menuGameExit_Click(object sender, System.EventArgs e)
