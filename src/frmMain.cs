@@ -66,7 +66,7 @@ namespace FruitDrop
         private static int HighScore = 0;
 
         // Keeps track of the # of each colors available
-        private static int[] m_Color = new int[5];
+        private static int[] m_Color = new int[NUMBER_COLORS];
 
         // Holds the test grid
         private static int[,] m_TestGrid =
