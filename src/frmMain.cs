@@ -1318,7 +1318,7 @@ namespace FruitDrop
             {
 
                 // Determine MouseXY
-                Point gMouse = pbGameBox.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+                Point gMouse = pbGameBox.PointToClient(Control.MousePosition);
 
                 // Determine Square
                 int BoxX = gMouse.X / IMAGE_MAX_WIDTH;
@@ -1343,7 +1343,7 @@ namespace FruitDrop
                 {
 
                     // Determine MouseXY
-                    Point gMouse = pbGameBox.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+                    Point gMouse = pbGameBox.PointToClient(Control.MousePosition);
 
                     // set screen coordinates
                     int screenX = gMouse.X;
