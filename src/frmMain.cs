@@ -183,9 +183,9 @@ namespace FruitDrop
         private System.Windows.Forms.PictureBox pbZero;
         private System.Windows.Forms.PictureBox pbThree;
         private System.Windows.Forms.PictureBox pbOne;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem menuGame;
         private System.Windows.Forms.MenuItem menuGameNew;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblLine;
         private System.Windows.Forms.PictureBox PopFour;
         private System.Windows.Forms.PictureBox PopThree;
         private System.Windows.Forms.PictureBox PopOne;
@@ -1737,7 +1737,7 @@ namespace FruitDrop
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.menuGame = new System.Windows.Forms.MenuItem();
             this.menuGameNew = new System.Windows.Forms.MenuItem();
             this.menuGameNewArcade = new System.Windows.Forms.MenuItem();
             this.menuGameNewFreePlay = new System.Windows.Forms.MenuItem();
@@ -1760,7 +1760,7 @@ namespace FruitDrop
             this.pbZero = new System.Windows.Forms.PictureBox();
             this.pbThree = new System.Windows.Forms.PictureBox();
             this.pbOne = new System.Windows.Forms.PictureBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblLine = new System.Windows.Forms.Label();
             this.PopFour = new System.Windows.Forms.PictureBox();
             this.PopThree = new System.Windows.Forms.PictureBox();
             this.PopOne = new System.Windows.Forms.PictureBox();
@@ -1779,19 +1779,19 @@ namespace FruitDrop
             // 
             // mainMenu1
             // 
-            this.mainMenu1.MenuItems.Add(this.menuItem1);
+            this.mainMenu1.MenuItems.Add(this.menuGame);
             this.mainMenu1.MenuItems.Add(this.menuRestart);
             // 
-            // menuItem1
+            // menuGame
             // 
-            this.menuItem1.MenuItems.Add(this.menuGameNew);
-            this.menuItem1.MenuItems.Add(this.menuGameSound);
-            this.menuItem1.MenuItems.Add(this.menuGameMode);
-            this.menuItem1.MenuItems.Add(this.menuGameHighScore);
-            this.menuItem1.MenuItems.Add(this.menuGameHelp);
-            this.menuItem1.MenuItems.Add(this.menuGameAbout);
-            this.menuItem1.MenuItems.Add(this.menuGameExit);
-            this.menuItem1.Text = "Game";
+            this.menuGame.MenuItems.Add(this.menuGameNew);
+            this.menuGame.MenuItems.Add(this.menuGameSound);
+            this.menuGame.MenuItems.Add(this.menuGameMode);
+            this.menuGame.MenuItems.Add(this.menuGameHighScore);
+            this.menuGame.MenuItems.Add(this.menuGameHelp);
+            this.menuGame.MenuItems.Add(this.menuGameAbout);
+            this.menuGame.MenuItems.Add(this.menuGameExit);
+            this.menuGame.Text = "Game";
             // 
             // menuGameNew
             // 
@@ -1935,13 +1935,13 @@ namespace FruitDrop
             this.pbOne.Size = new System.Drawing.Size(47, 47);
             this.pbOne.Visible = false;
             // 
-            // label1
+            // lblLine
             // 
-            this.label1.BackColor = System.Drawing.Color.Black;
-            this.label1.Location = new System.Drawing.Point(0, 17);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(240, 2);
-            this.label1.Text = "lblLine";
+            this.lblLine.BackColor = System.Drawing.Color.Black;
+            this.lblLine.Location = new System.Drawing.Point(0, 17);
+            this.lblLine.Name = "lblLine";
+            this.lblLine.Size = new System.Drawing.Size(240, 2);
+            this.lblLine.Text = "lblLine";
             // 
             // PopFour
             // 
@@ -2075,7 +2075,7 @@ namespace FruitDrop
             this.Controls.Add(this.PopTwo);
             this.Controls.Add(this.PopThree);
             this.Controls.Add(this.PopFour);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblLine);
             this.Controls.Add(this.pbOne);
             this.Controls.Add(this.pbThree);
             this.Controls.Add(this.pbZero);
